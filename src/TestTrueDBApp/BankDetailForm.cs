@@ -71,7 +71,7 @@ namespace TestTrueDBApp
 
 		private DialogResult OpenDetailOffice(ClassOffice sucursal)
 		{
-			return DialogResult.OK;
+			return new OfficeDetailForm(sucursal).ShowDialog(this);
 		}
 
 		private void addOfficeButton_Click(object sender, EventArgs e)

@@ -311,6 +311,10 @@ namespace TestTrueDBApp
                     isValid = true;
                     modified = false;
                     state = State.Current;
+                    // The offices are stored now, so none is left to insert or delete again.
+                    offices.ForEach(o => o.Commit());
+                    offices_added.Clear();
+                    offices_removed.Clear();
                 }
                 catch (SqlException ex)
                 {

@@ -192,8 +192,8 @@ namespace TestTrueDBApp
                     cm.Parameters.AddWithValue("@codigo_sucursal", this.charCode);
                     // Empty address fields send no parameter at all, so the procedure's own
                     // defaults apply to them.
-                    if (address1.Length > 0) cm.Parameters.AddWithValue("@address1", this.address1);
-                    if (address2.Length > 0) cm.Parameters.AddWithValue("@address2", this.address2);
+                    if (address1.Length > 0) cm.Parameters.AddWithValue("@direccion1", this.address1);
+                    if (address2.Length > 0) cm.Parameters.AddWithValue("@direccion2", this.address2);
                     if (zipCode.Length > 0) cm.Parameters.AddWithValue("@codigo_postal", this.zipCode);
                     if (county.Length > 0) cm.Parameters.AddWithValue("@poblacion", this.county);
                     if (stateAddress.Length > 0) cm.Parameters.AddWithValue("@provincia", this.stateAddress);
@@ -202,17 +202,17 @@ namespace TestTrueDBApp
                         cm.CommandText = "dbo.InsertSucursal";
                         // The insert procedure returns the new key through this output parameter,
                         // and it becomes Code.
-                        cm.Parameters.Add("@code", System.Data.SqlDbType.Decimal);
-                        cm.Parameters["@code"].Direction = System.Data.ParameterDirection.Output;
+                        cm.Parameters.Add("@codigo", System.Data.SqlDbType.Decimal);
+                        cm.Parameters["@codigo"].Direction = System.Data.ParameterDirection.Output;
                         cm.ExecuteNonQuery();
                         // The cast throws if the procedure leaves the output as DBNull; that
                         // exception goes to ProcessException.
-                        this.code = (decimal) cm.Parameters["@code"].Value;
+                        this.code = (decimal) cm.Parameters["@codigo"].Value;
                     }
                     else
                     {
                         cm.CommandText = "dbo.UpdateSucursal";
-                        cm.Parameters.AddWithValue("@code", this.code);
+                        cm.Parameters.AddWithValue("@codigo", this.code);
                         cm.ExecuteNonQuery();
                     }
                     // These flags are set only after the command succeeded; on an exception they
@@ -260,7 +260,7 @@ namespace TestTrueDBApp
                     cm.Connection = cn;
                     cm.CommandText = "dbo.DeleteSucursal";
                     cm.CommandType = System.Data.CommandType.StoredProcedure;
-                    cm.Parameters.AddWithValue("@code", this.code);
+                    cm.Parameters.AddWithValue("@codigo", this.code);
                     cm.ExecuteNonQuery();
                     this.isValid = false;
                     this.modified = false;
@@ -296,7 +296,7 @@ namespace TestTrueDBApp
                     cm.Connection = cn;
                     cm.CommandText = "dbo.GetSucursal";
                     cm.CommandType = System.Data.CommandType.StoredProcedure;
-                    cm.Parameters.AddWithValue("@code", this.code);
+                    cm.Parameters.AddWithValue("@codigo", this.code);
                     using (SqlDataReader dr = cm.ExecuteReader())
                     {
                         // When no row is found the fields and isValid keep their previous values,
