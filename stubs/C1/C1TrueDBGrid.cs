@@ -44,7 +44,7 @@ namespace C1.Win.C1TrueDBGrid
             filterPanel.Dock = DockStyle.Fill;
             filterBarPanel.Controls.Add(filterPanel);
             filterBarPanel.Dock = DockStyle.Top;
-            filterBarPanel.Height = new TextBox().Height;
+            filterBarPanel.Height = Font.Height + 7;
             filterBarPanel.Visible = false;
             Controls.Add(View);
             Controls.Add(filterBarPanel);
