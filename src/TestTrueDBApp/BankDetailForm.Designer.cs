@@ -125,7 +125,7 @@ namespace TestTrueDBApp
                 // 
                 // activeCheckBox
                 // 
-                this.activeCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindingSource, "Active", true));
+                this.activeCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindingSource, "Active", true));
                 this.activeCheckBox.Location = new System.Drawing.Point(114, 99);
                 this.activeCheckBox.Name = "activeCheckBox";
                 this.activeCheckBox.Size = new System.Drawing.Size(31, 20);
@@ -134,8 +134,8 @@ namespace TestTrueDBApp
                 // 
                 // officesBindingSource
                 // 
-                this.officesBindingSource.DataMember = "Offices";
                 this.officesBindingSource.DataSource = this.bindingSource;
+                this.officesBindingSource.DataMember = "Offices";
                 // 
                 // panel1
                 // 
@@ -175,6 +175,7 @@ namespace TestTrueDBApp
                 // officesBindingNavigator
                 // 
                 this.officesBindingNavigator.AddNewItem = null;
+                this.officesBindingNavigator.BindingSource = this.officesBindingSource;
                 this.officesBindingNavigator.CountItem = this.bindingNavigatorCountItem;
                 this.officesBindingNavigator.DeleteItem = null;
                 this.officesBindingNavigator.Dock = System.Windows.Forms.DockStyle.Bottom;

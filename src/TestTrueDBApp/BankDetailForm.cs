@@ -24,6 +24,8 @@ namespace TestTrueDBApp
 		{
 			data.GetOffices();
 			bindingSource.Add(data);
+			// The offices list follows the bank only after a reset under Mono.
+			bindingSource.ResetBindings(false);
 		}
 
 		private void AddOffice()

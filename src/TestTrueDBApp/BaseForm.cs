@@ -16,10 +16,10 @@ namespace TestTrueDBApp
     {
         #region Variables
 
-        protected string strAtencion = string.Empty;
-        protected string strError = string.Empty;
-        protected string strCancelar = string.Empty;
-        protected string strCerrar = string.Empty;
+        protected string strAtencion = "Atención";
+        protected string strError = "Error";
+        protected string strCancelar = "Hay cambios sin grabar. ¿Desea descartarlos?";
+        protected string strCerrar = "Cerrar";
         protected string strNoSelection = "No hay nada seleccionado para copiar";
         protected string strStatus = "Listo";
         protected Boolean hasErrors = false;

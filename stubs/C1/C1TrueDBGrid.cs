@@ -16,6 +16,8 @@ namespace C1.Win.C1TrueDBGrid
     public class C1TrueDBGrid : UserControl, ISupportInitialize
     {
         internal readonly DataGridView View = new DataGridView();
+        private readonly BindingSource viewSource = new BindingSource();
+        private bool rebinding;
         private readonly Panel filterBarPanel = new Panel(), filterPanel = new Panel();
         private object dataSource;
         private string columnsKey;
@@ -37,6 +39,7 @@ namespace C1.Win.C1TrueDBGrid
             View.Paint += (s, e) => styledRow = -1;
             View.ColumnHeaderMouseClick += View_ColumnHeaderMouseClick;
             View.MouseClick += View_MouseClick;
+            viewSource.PositionChanged += ViewSource_PositionChanged;
             View.MouseDoubleClick += (s, e) =>
                 OnMouseDoubleClick(new MouseEventArgs(e.Button, e.Clicks, e.X + View.Left, e.Y + View.Top, e.Delta));
             View.ColumnWidthChanged += (s, e) => LayoutFilter();
@@ -79,12 +82,16 @@ namespace C1.Win.C1TrueDBGrid
             {
                 if (dataSource is IBindingList oldList)
                     oldList.ListChanged -= DataSource_ListChanged;
+                if (dataSource is BindingSource oldSource)
+                    oldSource.PositionChanged -= DataSource_PositionChanged;
                 dataSource = value;
                 if (dataSource is IBindingList newList)
                     newList.ListChanged += DataSource_ListChanged;
+                if (dataSource is BindingSource newSource)
+                    newSource.PositionChanged += DataSource_PositionChanged;
                 columnsKey = null;
                 BuildColumns();
-                View.DataSource = value;
+                Rebind();
             }
         }
 
@@ -146,10 +153,43 @@ namespace C1.Win.C1TrueDBGrid
 
         private void DataSource_ListChanged(object sender, ListChangedEventArgs e)
         {
-            if (e.ListChangedType == ListChangedType.Reset || e.ListChangedType == ListChangedType.PropertyDescriptorAdded
-                || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted
-                || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
-                BuildColumns();
+            if (e.ListChangedType == ListChangedType.ItemChanged)
+            {
+                View.Invalidate();
+                return;
+            }
+            BuildColumns();
+            Rebind();
+        }
+
+        /// <summary>
+        /// The view shows the list through a source of its own, bound anew on each change of the list:
+        /// Mono's grid fails when the list it is bound to shrinks below its current row.
+        /// </summary>
+        private void Rebind()
+        {
+            rebinding = true;
+            View.DataSource = null;
+            viewSource.DataSource = null;
+            viewSource.DataSource = dataSource is BindingSource source ? source.List : List;
+            View.DataSource = viewSource;
+            rebinding = false;
+            DataSource_PositionChanged(null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// While the list shrinks, the view's own position can be past its end until Rebind runs.
+        /// </summary>
+        private void DataSource_PositionChanged(object sender, EventArgs e)
+        {
+            if (dataSource is BindingSource source && source.Position < viewSource.Count && viewSource.Position < viewSource.Count)
+                viewSource.Position = source.Position;
+        }
+
+        private void ViewSource_PositionChanged(object sender, EventArgs e)
+        {
+            if (!rebinding && dataSource is BindingSource source)
+                source.Position = viewSource.Position;
         }
 
         /// <summary>
