@@ -73,7 +73,8 @@ namespace TestTrueDBApp
 
 		private DialogResult OpenDetailOffice(ClassOffice sucursal)
 		{
-			return new OfficeDetailForm(sucursal).ShowDialog(this);
+			using (OfficeDetailForm detalle = new OfficeDetailForm(sucursal))
+				return detalle.ShowDialog(this);
 		}
 
 		private void addOfficeButton_Click(object sender, EventArgs e)

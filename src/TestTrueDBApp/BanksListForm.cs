@@ -71,7 +71,7 @@ namespace TestTrueDBApp
 			// Invalid data is treated as new, so after reloading the list moves to the last row
 			// rather than the old position.
 			int posActual = datos.IsValid ? bindingSource.Position : -1;
-			BankDetailForm detalle = new BankDetailForm(datos);
+			using (BankDetailForm detalle = new BankDetailForm(datos))
 			// The list is reloaded even after cancel if the data changed, because the dialog edits
 			// the shown object directly.
 			if (detalle.ShowDialog(this) == DialogResult.OK || datos.Modified)

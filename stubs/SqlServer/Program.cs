@@ -230,6 +230,8 @@ namespace SqlServer
         public Session(TcpClient client, string pgConnectionString)
         {
             this.client = client;
+            // A reply goes out as a header and a body: without this each waits for the client's delayed ACK.
+            client.NoDelay = true;
             this.pgConnectionString = pgConnectionString;
             stream = client.GetStream();
         }
