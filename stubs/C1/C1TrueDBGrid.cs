@@ -1,4 +1,4 @@
-// Stand-in for the C1TrueDBGrid grid the forms use: a DataGridView bound to the same data source,
+// Stand-in for the C1TrueDBGrid grid the forms use: a DataGridView showing the data source's list,
 // with columns made from the bound item type, a filter bar, row styles and row/column selection.
 using System;
 using System.Collections;
@@ -97,7 +97,12 @@ namespace C1.Win.C1TrueDBGrid
 
         internal IList List
         {
-            get { return dataSource == null ? null : ListBindingHelper.GetList(dataSource) as IList; }
+            get
+            {
+                if (dataSource is BindingSource source)
+                    return source.List;
+                return dataSource == null ? null : ListBindingHelper.GetList(dataSource) as IList;
+            }
         }
 
         public bool AllowUpdate
@@ -171,7 +176,7 @@ namespace C1.Win.C1TrueDBGrid
             rebinding = true;
             View.DataSource = null;
             viewSource.DataSource = null;
-            viewSource.DataSource = dataSource is BindingSource source ? source.List : List;
+            viewSource.DataSource = List;
             View.DataSource = viewSource;
             rebinding = false;
             DataSource_PositionChanged(null, EventArgs.Empty);
