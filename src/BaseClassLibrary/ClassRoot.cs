@@ -73,7 +73,7 @@ namespace BaseClassLibrary
                 var fw = new FileStream(errorFile, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
                 using (var writer = new StreamWriter(fw))
                 {
-                    writer.WriteLine(DateTime.Now.ToShortDateString() + " - " + DateTime.Now.ToString("hh:mm:ss") + "  ERROR: ");
+                    writer.WriteLine(DateTime.Now.ToShortDateString() + " - " + DateTime.Now.ToString("HH:mm:ss") + "  ERROR: ");
                     writer.WriteLine(ex.Message);
                     writer.WriteLine(ex.StackTrace);
                     writer.WriteLine();

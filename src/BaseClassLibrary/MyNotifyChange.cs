@@ -51,13 +51,14 @@ namespace BaseClassLibrary
 
         /// <summary>
         /// Looks up the property named by SortColumn on this instance's type, trying declared
-        /// members first to avoid ambiguity with hidden base members; unknown names compare as
-        /// equal.
+        /// members first to avoid ambiguity with hidden base members; unknown names, and a sort
+        /// column cleared by Dispose or deserialization, compare as equal.
         /// </summary>
         public int Compare(object x, object y)
         {
             try
             {
+                if (sortcolumn == null) return 0;
                 PropertyInfo pInfo = GetType().GetProperty(sortcolumn, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
                 if (pInfo == null) pInfo = GetType().GetProperty(sortcolumn, BindingFlags.Instance | BindingFlags.Public);
                 if (pInfo == null) pInfo = GetType().GetProperty(sortcolumn);
@@ -80,6 +81,7 @@ namespace BaseClassLibrary
                     return c1.CompareTo(c2);
                 }
 
+                if (c1 == c2) return 0;
                 if (c1 == null) return 1;
                 if (c2 == null) return -1;
                 return c2.CompareTo(c1);

@@ -245,11 +245,13 @@ namespace TestTrueDBApp
         {
             // The heading is 11 pt bold only for the preview. Afterwards it is set back to the
             // grid's HeadingStyle font.
-            grid.Splits[0].HeadingStyle.Font = new Font(grid.HeadingStyle.Font.FontFamily, 11, FontStyle.Bold);
+            Font headingFont = new Font(grid.HeadingStyle.Font.FontFamily, 11, FontStyle.Bold);
+            grid.Splits[0].HeadingStyle.Font = headingFont;
             grid.PrintInfo.PageHeader = header;
             grid.PrintInfo.PageFooter = @"Página - \p";
             grid.PrintInfo.PrintPreview();
             grid.Splits[0].HeadingStyle.Font = grid.HeadingStyle.Font;
+            headingFont.Dispose();
         }
 
         /// <summary>
@@ -306,9 +308,14 @@ namespace TestTrueDBApp
                 myString = myString.Remove(myString.LastIndexOf(nl), nl.Length);
 
                 // With false, the text is not kept on the clipboard after the application exits.
-                System.Windows.Forms.Clipboard.SetDataObject(myString, false);
-
-                this.Cursor = Cursors.Default;
+                try
+                {
+                    System.Windows.Forms.Clipboard.SetDataObject(myString, false);
+                }
+                finally
+                {
+                    this.Cursor = Cursors.Default;
+                }
             }
             else
             {

@@ -21,11 +21,11 @@ namespace TestTrueDBApp
         public ClassOffice() { }
 
         /// <summary>
-        /// Only the bank code is stored; the code argument is not assigned here, so Code stays at
-        /// its default until set or read.
+        /// Keeps the code and the bank code without reading the record.
         /// </summary>
         public ClassOffice(decimal code, decimal codeBank)
         {
+            this.code = code;
             this.codeBank = codeBank;
         }
 

@@ -32,8 +32,13 @@ namespace TestTrueDBApp.Tests
             list.ForEach(o => o.SortingOrder = MyNotifyChange.SortOrder.Descending);
             list.Sort();
             Assert.Equal(new decimal[] { 1, 2, 3 }, list.Select(o => o.Code));
+            // A missing value equals itself descending too.
+            Assert.Equal(0, list[2].CompareTo(list[2]));
 
             list.ForEach(o => o.SortColumn = "NoSuchColumn");
+            Assert.Equal(0, list[0].CompareTo(list[2]));
+            // Dispose clears the sort column; the record then compares as equal.
+            list[0].Dispose();
             Assert.Equal(0, list[0].CompareTo(list[2]));
         }
 
