@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using C1.Win.C1TrueDBGrid;
 using BaseClassLibrary;
 using System.ComponentModel;
+using System.Linq;
 
 namespace TestTrueDBApp
 {
@@ -115,7 +116,7 @@ namespace TestTrueDBApp
 			if (e.Column.DataColumn.DataField != string.Empty)
 			{
 				ClassBank bank = (ClassBank) bindingSource.Current;
-				SetColumnSort(officesGrid, e.Column.DataColumn, System.Linq.Enumerable.ToList<MyNotifyChange>(System.Linq.Enumerable.Cast<MyNotifyChange>(bank.Offices)));
+				SetColumnSort(officesGrid, e.Column.DataColumn, bank.Offices.Cast<MyNotifyChange>().ToList());
 				// The column sort settings are applied first, then the list is sorted and the
 				// bindings reset to show the new order.
 				bank.Offices.Sort();

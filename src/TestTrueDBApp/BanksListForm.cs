@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Linq;
 
 
 namespace TestTrueDBApp
@@ -33,24 +34,24 @@ namespace TestTrueDBApp
 
 		protected override void Filter()
 		{
-			List<ClassBank> datosFiltrados = System.Linq.Enumerable.ToList<ClassBank>(System.Linq.Enumerable.Cast<ClassBank>(lista_datos));
+			List<ClassBank> datosFiltrados = lista_datos.Cast<ClassBank>().ToList();
 			string filtro = dbGridDatos.Columns["Code"].FilterText;
 			// The code filter is a plain prefix on the number as text, so "12" matches 12, 120 and
 			// 1234.
 			if (filtro.Length > 0)
-				datosFiltrados = System.Linq.Enumerable.ToList<ClassBank>(System.Linq.Enumerable.Where<ClassBank>(datosFiltrados, (ClassBank o) => o.Code.ToString().StartsWith(filtro)));
+				datosFiltrados = datosFiltrados.Where(o => o.Code.ToString().StartsWith(filtro)).ToList();
 
 			filtro = dbGridDatos.Columns["CharCode"].FilterText.ToUpper();
 			if (datosFiltrados.Count > 0 && filtro.Length > 0)
-				datosFiltrados = System.Linq.Enumerable.ToList<ClassBank>(System.Linq.Enumerable.Where<ClassBank>(datosFiltrados, (ClassBank o) => filtro.StartsWith("*") || filtro.StartsWith("%") ? o.CharCode.ToUpper().Contains(filtro.Remove(0, 1)) : o.CharCode.ToUpper().StartsWith(filtro)));
+				datosFiltrados = datosFiltrados.Where(o => filtro.StartsWith("*") || filtro.StartsWith("%") ? o.CharCode.ToUpper().Contains(filtro.Remove(0, 1)) : o.CharCode.ToUpper().StartsWith(filtro)).ToList();
 
 			filtro = dbGridDatos.Columns["Name"].FilterText.ToUpper();
 			if (datosFiltrados.Count > 0 && filtro.Length > 0)
-				datosFiltrados = System.Linq.Enumerable.ToList<ClassBank>(System.Linq.Enumerable.Where<ClassBank>(datosFiltrados, (ClassBank o) => filtro.StartsWith("*") || filtro.StartsWith("%") ? o.Name.ToUpper().Contains(filtro.Remove(0, 1)) : o.Name.ToUpper().StartsWith(filtro)));
+				datosFiltrados = datosFiltrados.Where(o => filtro.StartsWith("*") || filtro.StartsWith("%") ? o.Name.ToUpper().Contains(filtro.Remove(0, 1)) : o.Name.ToUpper().StartsWith(filtro)).ToList();
 
 			filtro = dbGridDatos.Columns["BIC"].FilterText.ToUpper();
 			if (datosFiltrados.Count > 0 && filtro.Length > 0)
-				datosFiltrados = System.Linq.Enumerable.ToList<ClassBank>(System.Linq.Enumerable.Where<ClassBank>(datosFiltrados, (ClassBank o) => filtro.StartsWith("*") || filtro.StartsWith("%") ? o.BIC.ToUpper().Contains(filtro.Remove(0, 1)) : o.BIC.ToUpper().StartsWith(filtro)));
+				datosFiltrados = datosFiltrados.Where(o => filtro.StartsWith("*") || filtro.StartsWith("%") ? o.BIC.ToUpper().Contains(filtro.Remove(0, 1)) : o.BIC.ToUpper().StartsWith(filtro)).ToList();
 
 			filtro = dbGridDatos.Columns["Active"].FilterText.ToUpper();
 			if (datosFiltrados.Count > 0 && filtro.Length > 0)
@@ -59,10 +60,10 @@ namespace TestTrueDBApp
 				// The active filter only applies when it parses as true or false; any other text
 				// leaves the list unfiltered.
 				if (bool.TryParse(filtro, out activo))
-					datosFiltrados = System.Linq.Enumerable.ToList<ClassBank>(System.Linq.Enumerable.Where<ClassBank>(datosFiltrados, (ClassBank o) => o.Active == activo));
+					datosFiltrados = datosFiltrados.Where(o => o.Active == activo).ToList();
 			}
 
-			bindingSource.DataSource = datosFiltrados as System.Collections.IList;
+			bindingSource.DataSource = datosFiltrados;
 			SetCommands();
 		}
 
