@@ -99,7 +99,7 @@ namespace TestTrueDBApp
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "BaseDetailForm";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BaseFichaCodigoForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BaseDetailForm_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.codigoCampo)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();

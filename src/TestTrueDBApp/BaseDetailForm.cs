@@ -6,10 +6,6 @@ namespace TestTrueDBApp
 {
     public partial class BaseDetailForm : BaseForm
     {
-        /// <summary>
-        /// Returns true to cancel the close. On OK that happens when validation or saving fails;
-        /// otherwise it happens when unsaved changes are not confirmed as discarded.
-        /// </summary>
         public BaseDetailForm()
         {
             InitializeComponent();
@@ -24,6 +20,10 @@ namespace TestTrueDBApp
                 c.SaveData();
         }
 
+        /// <summary>
+        /// Returns true to cancel the close. On OK that happens when validation or saving fails;
+        /// otherwise it happens when unsaved changes are not confirmed as discarded.
+        /// </summary>
         protected virtual Boolean Cerrar()
         {
             Boolean cancelar = false;
@@ -62,7 +62,7 @@ namespace TestTrueDBApp
             return cancelar;
         }
 
-        private void BaseFichaCodigoForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void BaseDetailForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             e.Cancel = Cerrar();
             if (!e.Cancel)

@@ -60,8 +60,7 @@ namespace TestTrueDBApp
         {
             get
             {
-                bool r = this.ValidateChildren(ValidationConstraints.Enabled | ValidationConstraints.Visible);
-                return r;
+                return this.ValidateChildren(ValidationConstraints.Enabled | ValidationConstraints.Visible);
             }
         }
 
